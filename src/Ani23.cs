@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene animal whose behaviour comes entirely from AnimalRunSceneBase.
+/// </summary>
+public class Ani23 : AnimalRunSceneBase
+{
+    
+}
