@@ -1,0 +1,85 @@
+// The host's part: starts the game at the Home scene and plays it from typed commands, one a line.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Host
+{
+    const int Settle = 5;
+
+    public static void Main()
+    {
+        Engine.Echo = true;
+        Start();
+        Run(Console.In);
+    }
+
+    /// <summary>Registers the scenes and assets and loads Home.</summary>
+    public static void Start()
+    {
+        Scenes.Register();
+        Application.LoadLevel("Home");
+        Engine.Frames(1);
+    }
+
+    /// <summary>Reads commands until the input ends or the game quits.</summary>
+    public static void Run(TextReader input)
+    {
+        string line;
+        while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            string[] w = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) continue;
+            Engine.Print("> " + line);
+            float[] n = w.Skip(1).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+            switch (w[0])
+            {
+                case "look": Look(); break;
+                case "tap": Tap(n[0], n[1]); break;
+                case "drag": Drag(n[0], n[1], n[2], n[3]); break;
+                case "wait": Engine.Seconds(n[0]); break;
+                default: Engine.Print("unknown command: " + w[0] + " (look, tap X Y, drag X1 Y1 X2 Y2, wait S)"); break;
+            }
+        }
+        if (Engine.QuitRequested) Engine.Print("[quit]");
+    }
+
+    /// <summary>The scene's name and each active object with an enabled collider, with its world x, y.</summary>
+    public static void Look()
+    {
+        Engine.Print("[look] " + Application.loadedLevelName);
+        foreach (Collider2D c in UnityEngine.Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled))
+            Engine.Print(string.Format(CultureInfo.InvariantCulture, "  {0} {1:0.00} {2:0.00}", c.name, c.transform.position.x, c.transform.position.y));
+        foreach (Collider c in UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled))
+            Engine.Print(string.Format(CultureInfo.InvariantCulture, "  {0} {1:0.00} {2:0.00}", c.name, c.transform.position.x, c.transform.position.y));
+    }
+
+    static Vector3 Screen(float x, float y) { return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)); }
+
+    /// <summary>Press and release at a world point.</summary>
+    public static void Tap(float x, float y)
+    {
+        Vector3 p = Screen(x, y);
+        Engine.SetMouse(p, true);
+        Engine.Frames(1);
+        Engine.SetMouse(p, false);
+        Engine.Frames(Settle);
+    }
+
+    /// <summary>Press at one world point, move to the other in steps, release there.</summary>
+    public static void Drag(float x1, float y1, float x2, float y2)
+    {
+        Vector3 from = Screen(x1, y1), to = Screen(x2, y2);
+        Engine.SetMouse(from, true);
+        Engine.Frames(1);
+        for (int i = 1; i <= 10; i++)
+        {
+            Engine.SetMouse(Vector3.Lerp(from, to, i / 10f), true);
+            Engine.Frames(1);
+        }
+        Engine.SetMouse(to, false);
+        Engine.Frames(Settle);
+    }
+}
