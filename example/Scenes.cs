@@ -20,7 +20,7 @@ public static class Scenes
         Prefabs.Register();
     }
 
-    internal static GameObject Make(string name, float x, float y, Transform parent = null, float w = 0, float h = 0)
+    public static GameObject Make(string name, float x, float y, Transform parent = null, float w = 0, float h = 0)
     {
         GameObject g = new GameObject(name);
         if (parent != null) g.transform.parent = parent;
@@ -48,7 +48,7 @@ public static class Scenes
         return clip;
     }
 
-    static void Camera()
+    public static void Camera()
     {
         GameObject g = Make("Main Camera", 0, 0);
         g.tag = "MainCamera";
@@ -230,7 +230,7 @@ public static class Prefabs
         for (int i = 0; i < 6; i++)
         {
             string name = (first + i).ToString("00") + (AniInterfaceControl.AnimalType)(first + i);
-            GameObject animal = Scenes.Make(name, -4 + 1.6f * i, 0.5f, root.transform, 1.2f, 1.2f);
+            GameObject animal = Scenes.Make(name, -3.5f + 1.4f * i, 0.5f, root.transform, 1.2f, 1.2f);
             animal.AddComponent<BoxCollider2D>();
             Scenes.Make("shadow", 0, 0, animal.transform, 1.2f, 1.2f).AddComponent<BoxCollider2D>();
         }
