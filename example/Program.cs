@@ -16,12 +16,12 @@ public static class Host
         Run(Console.In);
     }
 
-    /// <summary>Registers the scenes and assets and loads Home.</summary>
+    /// <summary>Registers the scenes and assets, loads Home and plays its first frame.</summary>
     public static void Start()
     {
         Scenes.Register();
         Application.LoadLevel("Home");
-        Engine.Frames(1);
+        Engine.Frames(2);
     }
 
     /// <summary>Reads commands until the input ends or the game quits.</summary>

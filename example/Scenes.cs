@@ -72,11 +72,11 @@ public static class Scenes
 
         GameObject title = Make("Title", 0, 1.5f, null, 6, 2);
         title.AddComponent<AniHomeTitle>();
-        title.AddComponent<Animator>().AddClip(Clip("title", 1, "AnimEventComplete"));
+        Intro(title, Clip("title", 1, "AnimEventComplete"));
 
         GameObject next = Make("Next", 0, -2, null, 2.4f, 1);
         Ngui(next, "NguiNextButtonClick", 2.4f, 1).enabled = false;
-        next.AddComponent<Animator>().AddClip(Clip("intro", 1, "NguiNextButtonAnimComplete"));
+        Intro(next, Clip("intro", 1, "NguiNextButtonAnimComplete"));
         GameObject scale = Make("pClickScale", 0, 0, next.transform, 2.4f, 1);
         scale.SetActive(false);
         next.AddComponent<AniHomeNext>().pClickScale = scale;
@@ -84,6 +84,14 @@ public static class Scenes
         GameObject home = Make("HomeButton", 4.5f, 3.2f, null, 0.8f, 0.8f);
         Ngui(home, "OnClickHomeButton", 0.8f, 0.8f);
         home.AddComponent<AniUIBack>();
+    }
+
+    /// <summary>An animator that plays the clip once, as an intro.</summary>
+    static void Intro(GameObject g, AnimationClip clip)
+    {
+        Animator animator = g.AddComponent<Animator>();
+        animator.AddTriggerClip(clip, "intro");
+        animator.SetTrigger("intro");
     }
 
     public static void Levels()
