@@ -206,16 +206,25 @@ public static class Prefabs
             Engine.AddAsset("Puzzle/Puzzle" + n, () => Puzzle(n));
             Engine.AddAsset("Word/WordAnimalsName" + n, () => Word(n));
         }
-        Engine.AddAsset("Puzzle/Puzzle14_0", () => Tagged(Scenes.Make("Puzzle14_0", 0, 0, null, 0.4f, 0.4f), "small_duck"));
-        Engine.AddAsset("SpoutWater", () => Scenes.Make("SpoutWater", 0, 0, null, 1, 1).AddComponent<AniSpoutWater>().gameObject);
-        Engine.AddAsset("SpoutWater1", () => Scenes.Make("SpoutWater1", Scenes.JigsawX - 1.6f, 0.3f, null, 1, 1));
+        Engine.AddAsset("Puzzle/Puzzle14_0", () => Tagged(Effect("Puzzle14_0", 0, 0, null, 0.4f, 0.4f), "small_duck"));
+        Engine.AddAsset("SpoutWater", () => Effect("SpoutWater", 0, 0, null, 1, 1).AddComponent<AniSpoutWater>().gameObject);
+        Engine.AddAsset("SpoutWater1", () => Effect("SpoutWater1", Scenes.JigsawX - 1.6f, 0.3f, null, 1, 1));
         Engine.AddAsset("Ani10Ripple", () =>
         {
-            GameObject g = Scenes.Make("Ani10Ripple", 0, 0, null, 1, 0.3f);
+            GameObject g = Effect("Ani10Ripple", 0, 0, null, 1, 0.3f);
             g.AddComponent<Ani10Ripple>();
             g.AddComponent<Animator>().AddClip(Scenes.Clip("ripple", 1, "EventCompleteAnimation"));
             return g;
         });
+    }
+
+    /// <summary>A picture that takes no touch: its trigger lies on the Ignore Raycast layer, so only `look` sees it.</summary>
+    static GameObject Effect(string name, float x, float y, Transform parent, float w, float h)
+    {
+        GameObject g = Scenes.Make(name, x, y, parent, w, h);
+        g.AddComponent<BoxCollider2D>().isTrigger = true;
+        g.layer = 2;
+        return g;
     }
 
     static GameObject Tagged(GameObject g, string tag)
@@ -285,7 +294,7 @@ public static class Prefabs
     static GameObject Puzzle(int id)
     {
         GameObject root = Scenes.Make("Puzzle" + id, 0, 0);
-        GameObject anim = Scenes.Make("anim", 0, 0, root.transform, id == 22 ? 0.5f : 2.4f, id == 22 ? 0.3f : 2.4f);
+        GameObject anim = Effect("anim", 0, 0, root.transform, id == 22 ? 0.5f : 2.4f, id == 22 ? 0.3f : 2.4f);
         Animator animator = anim.AddComponent<Animator>();
         if (id == 22)
         {
