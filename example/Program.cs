@@ -46,10 +46,11 @@ public static class Host
         if (Engine.QuitRequested) Engine.Print("[quit]");
     }
 
-    /// <summary>The scene's name and each active object with an enabled collider, with its world x, y.</summary>
+    /// <summary>The scene's name, the camera's place and each active object with an enabled collider, with its world x, y.</summary>
     public static void Look()
     {
-        Engine.Print("[look] " + Application.loadedLevelName);
+        Vector3 eye = Camera.main.transform.position;
+        Engine.Print(string.Format(CultureInfo.InvariantCulture, "[look] {0}, camera at {1:0.00} {2:0.00}", Application.loadedLevelName, eye.x, eye.y));
         foreach (Collider2D c in UnityEngine.Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled))
             Engine.Print(string.Format(CultureInfo.InvariantCulture, "  {0} {1:0.00} {2:0.00}", c.name, c.transform.position.x, c.transform.position.y));
         foreach (Collider c in UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled))

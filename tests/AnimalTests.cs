@@ -57,10 +57,9 @@ public class AnimalTests : World
     [Fact]
     public void CowAndDogStayInStateOneForTheirMinimum()
     {
-        Animator cow = Spawn(15), dog = Spawn(16, 2);
-        Assert.InRange(Stay(cow, 1), 2, 4);
+        Assert.InRange(Stay(Spawn(15), 1), 2, 4);
         Assert.True(Saw("[audio] chanjing_niu"));
-        Assert.InRange(Stay(dog, 1), 5, 10);
+        Assert.InRange(Stay(Spawn(16, 2), 1), 5, 10);
         Assert.True(Saw("[audio] changjing_gou"));
     }
 
