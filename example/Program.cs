@@ -46,15 +46,18 @@ public static class Host
         if (Engine.QuitRequested) Engine.Print("[quit]");
     }
 
-    /// <summary>The scene's name, the camera's place and each active object with an enabled collider, with its world x, y.</summary>
+    /// <summary>The scene's name, the camera's place and each active object with a collider, with its world x, y ("(off)" when the collider is disabled).</summary>
     public static void Look()
     {
         Vector3 eye = Camera.main.transform.position;
         Engine.Print(string.Format(CultureInfo.InvariantCulture, "[look] {0}, camera at {1:0.00} {2:0.00}", Application.loadedLevelName, eye.x, eye.y));
-        foreach (Collider2D c in UnityEngine.Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled))
-            Engine.Print(string.Format(CultureInfo.InvariantCulture, "  {0} {1:0.00} {2:0.00}", c.name, c.transform.position.x, c.transform.position.y));
-        foreach (Collider c in UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled))
-            Engine.Print(string.Format(CultureInfo.InvariantCulture, "  {0} {1:0.00} {2:0.00}", c.name, c.transform.position.x, c.transform.position.y));
+        foreach (Collider2D c in UnityEngine.Object.FindObjectsOfType<Collider2D>()) Show(c.transform, c.enabled);
+        foreach (Collider c in UnityEngine.Object.FindObjectsOfType<Collider>()) Show(c.transform, c.enabled);
+    }
+
+    static void Show(Transform t, bool enabled)
+    {
+        Engine.Print(string.Format(CultureInfo.InvariantCulture, "  {0} {1:0.00} {2:0.00}{3}", t.name, t.position.x, t.position.y, enabled ? "" : " (off)"));
     }
 
     static Vector3 Screen(float x, float y) { return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)); }

@@ -112,7 +112,7 @@ namespace UnityEngine
 
         static List<T> Live<T>() where T : Component
         {
-            return objects.Where(g => Object.Alive(g) && g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
+            return Object.FindObjectsOfType<T>().ToList();
         }
 
         static void Broadcast(string message)

@@ -141,8 +141,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider2D> All(int mask)
         {
-            return Engine.objects.Where(g => Object.Alive(g) && g.activeInHierarchy && (mask & (1 << g.layer)) != 0)
-                                 .SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.Usable).ToList();
+            return Object.FindObjectsOfType<Collider2D>().Where(c => c.Usable && (mask & (1 << c.gameObject.layer)) != 0).ToList();
         }
 
         /// <summary>The collider under the point that is nearest the camera (lowest z); triggers count.</summary>
@@ -224,7 +223,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             bool any = false;
-            foreach (Collider c in Engine.objects.Where(g => Object.Alive(g) && g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToList())
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
                 RaycastHit h;
                 if (c.Raycast(ray, out h, maxDistance) && (!any || h.distance < hitInfo.distance)) { hitInfo = h; any = true; }
