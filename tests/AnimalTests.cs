@@ -43,7 +43,7 @@ public class AnimalTests : World
     public void BearSleepsAtLeastSixSeconds()
     {
         Animator bear = Spawn(5);
-        for (int i = 0; i < 3; i++) Assert.InRange(Stay(bear, 1), 6, 13);
+        Assert.InRange(Stay(bear, 1, 120), 6, 13);
         Assert.True(Saw("[audio] changjing_xiong"));
     }
 

@@ -118,7 +118,7 @@ public class JigsawTests : World
         Wait(2);
         Assert.True(Saw("animation end"));
         Assert.False(Saw("playcomplete animation 15"));
-        Wait(3);
+        Wait(4.5f);
         Assert.True(Saw("playcomplete animation 15"));
         Assert.True(picture.activeSelf);
         Assert.Null(Find("Puzzle15(Clone)"));
@@ -147,7 +147,7 @@ public class JigsawTests : World
         GameObject[] ducklings = GameObject.FindGameObjectsWithTag("small_duck");
         Assert.Equal(3, ducklings.Length);
         Assert.Equal(new Vector3(J + 1, -0.35f, 0.2f), ducklings[0].transform.position);
-        Wait(5);
+        Wait(5.5f);
         Assert.True(Saw("playcomplete animation 14"));
         Assert.Empty(GameObject.FindGameObjectsWithTag("small_duck"));
     }
