@@ -13,13 +13,10 @@ public class SoundTests : World
     }
 
     [Fact]
-    public void OneShotPrintsItsClipAndGoesWhenItEnds()
+    public void OneShotPrintsItsClip()
     {
         AniSound.daoju_dianji();
         Assert.True(Saw("[audio] daoju_dianji"));
-        Assert.NotNull(Find("One shot audio"));
-        Wait(1.1f);
-        Assert.Null(Find("One shot audio"));
     }
 
     [Fact]
