@@ -33,17 +33,32 @@ public static class Host
             string[] w = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             if (w.Length == 0) continue;
             Engine.Print("> " + line);
-            float[] n = w.Skip(1).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+            float[] n;
+            int needs = w[0] == "look" ? 0 : w[0] == "tap" ? 2 : w[0] == "drag" ? 4 : w[0] == "wait" ? 1 : -1;
+            if (needs != w.Length - 1 || !TryNumbers(w, out n))
+            {
+                Engine.Print("commands: look, tap X Y, drag X1 Y1 X2 Y2, wait S");
+                continue;
+            }
             switch (w[0])
             {
                 case "look": Look(); break;
                 case "tap": Tap(n[0], n[1]); break;
                 case "drag": Drag(n[0], n[1], n[2], n[3]); break;
-                case "wait": Engine.Seconds(n[0]); break;
-                default: Engine.Print("unknown command: " + w[0] + " (look, tap X Y, drag X1 Y1 X2 Y2, wait S)"); break;
+                default: Engine.Seconds(n[0]); break;
             }
         }
         if (Engine.QuitRequested) Engine.Print("[quit]");
+    }
+
+    static bool TryNumbers(string[] words, out float[] numbers)
+    {
+        numbers = new float[words.Length - 1];
+        for (int i = 1; i < words.Length; i++)
+        {
+            if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i - 1])) return false;
+        }
+        return true;
     }
 
     /// <summary>The scene's name, the camera's place and each active object with a collider, with its world x, y ("(off)" when the collider is disabled).</summary>
