@@ -283,7 +283,7 @@ namespace UnityEngine
         public static float deltaTime { get { return Engine.Step; } }
     }
 
-    public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+    public enum RuntimePlatform { WindowsPlayer, IPhonePlayer, Android }
 
     public static class Application
     {

@@ -53,19 +53,17 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool keep, isAsset;
+        internal bool keep;
         bool _active = true;
 
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
-            isAsset = Engine.building == Engine.Building.Asset;
             components.Add(new Transform { gameObject = this });
-            if (!isAsset) Engine.objects.Add(this);
+            if (Engine.building != Engine.Building.Asset) Engine.objects.Add(this);
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
@@ -151,7 +149,6 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } }
 
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }

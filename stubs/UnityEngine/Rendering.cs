@@ -57,7 +57,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { float v; floats.TryGetValue(name, out v); return v; }
     }
 
     public class Renderer : Component
