@@ -2,7 +2,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 
 public static class Host
@@ -12,14 +11,14 @@ public static class Host
     public static void Main()
     {
         Engine.Echo = true;
+        Scenes.Register();
         Start();
         Run(Console.In);
     }
 
-    /// <summary>Registers the scenes and assets, loads Home and plays its first frame.</summary>
+    /// <summary>Loads Home and plays its first frame.</summary>
     public static void Start()
     {
-        Scenes.Register();
         Application.LoadLevel("Home");
         Engine.Frames(2);
     }

@@ -267,7 +267,7 @@ public static class Prefabs
         foreach (string state in AnimalClips[id].Split('|'))
         {
             string[] parts = state.Split(':');
-            string[] events = parts[1].Length == 0 ? new string[0] : parts[1].Split(',');
+            string[] events = parts[1].Split(',', StringSplitOptions.RemoveEmptyEntries);
             if (parts[0].EndsWith("!")) animator.AddTriggerClip(Scenes.Clip(parts[0].TrimEnd('!'), 1, events), parts[0].TrimEnd('!'));
             else animator.AddClip(Scenes.Clip("state" + parts[0], 1, events), "runstate", int.Parse(parts[0]));
         }
@@ -306,7 +306,7 @@ public static class Prefabs
             anim.AddComponent<PuzzleFish>();
             return root;
         }
-        string[] events = PuzzleEvents[id].Split(',').Where(e => e != "").ToArray();
+        string[] events = PuzzleEvents[id].Split(',', StringSplitOptions.RemoveEmptyEntries);
         if (id == 21) animator.AddClip(Scenes.Clip("rise", 0.5f, events));
         else animator.AddClip(Scenes.Clip("play", 2, events.Concat(new[] { "AnimEventExitState" }).ToArray()));
         anim.AddComponent(id == 4 ? typeof(PuzzleTiger) : id == 14 ? typeof(PuzzleDuck) : typeof(Puzzle1));
@@ -315,9 +315,6 @@ public static class Prefabs
 
     static GameObject Word(int id)
     {
-        GameObject g = Scenes.Make("WordAnimalsName" + id, Scenes.JigsawX, -3.4f, null, 2, 0.6f);
-        g.AddComponent<BoxCollider2D>();
-        g.AddComponent<AniWord>();
-        return Tagged(g, "ui_word");
+        return Tagged(Scenes.Button<AniWord>("WordAnimalsName" + id, Scenes.JigsawX, -3.4f, 2, 0.6f).gameObject, "ui_word");
     }
 }

@@ -33,6 +33,14 @@ public class JigsawTests : World
         }
     }
 
+    /// <summary>Opens the jigsaw, rebuilds the picture and taps it to play the animation.</summary>
+    static void Animate(AniInterfaceControl.GameScene scene, int i)
+    {
+        Open(scene, i);
+        Solve();
+        Tap(J - 0.6f, 0.6f);
+    }
+
     [Fact]
     public void TappingAPlacedAnimalOpensItsJigsaw()
     {
@@ -130,9 +138,7 @@ public class JigsawTests : World
     [InlineData(AniInterfaceControl.GameScene.Forest, 4, 0f, -1f)]
     public void TigerAndBearAnimationsAreOffset(AniInterfaceControl.GameScene scene, int i, float x, float y)
     {
-        Open(scene, i);
-        Solve();
-        Tap(J - 0.6f, 0.6f);
+        Animate(scene, i);
         Engine.Frames(2);
         Assert.Equal(new Vector3(J + x, y, 0), Find("Puzzle" + (i + 1) + "(Clone)").transform.position);
     }
@@ -140,9 +146,7 @@ public class JigsawTests : World
     [Fact]
     public void DucklingsFollowTheDuckAndGoWithIt()
     {
-        Open(AniInterfaceControl.GameScene.Farm, 1);
-        Solve();
-        Tap(J - 0.6f, 0.6f);
+        Animate(AniInterfaceControl.GameScene.Farm, 1);
         Wait(1);
         GameObject[] ducklings = GameObject.FindGameObjectsWithTag("small_duck");
         Assert.Equal(3, ducklings.Length);
@@ -155,9 +159,7 @@ public class JigsawTests : World
     [Fact]
     public void FishSchoolSwimsItsPathAfterATapAndEnds()
     {
-        Open(AniInterfaceControl.GameScene.Ocean, 3);
-        Solve();
-        Tap(J - 0.6f, 0.6f);
+        Animate(AniInterfaceControl.GameScene.Ocean, 3);
         Wait(1);
         Assert.Equal(11, Object.FindObjectsOfType<PuzzleFish>().Length);
         Assert.True(Saw("[audio] pingtu_yuyoudong"));
@@ -176,9 +178,7 @@ public class JigsawTests : World
     [Fact]
     public void JellyfishRisesUntilItEnds()
     {
-        Open(AniInterfaceControl.GameScene.Ocean, 2);
-        Solve();
-        Tap(J - 0.6f, 0.6f);
+        Animate(AniInterfaceControl.GameScene.Ocean, 2);
         Wait(2);
         Assert.InRange(Find("Puzzle21(Clone)").transform.localPosition.y, 1.5f, 2.5f);
         Wait(3);
@@ -188,9 +188,7 @@ public class JigsawTests : World
     [Fact]
     public void ElephantAnimationSpraysWater()
     {
-        Open(AniInterfaceControl.GameScene.Africa, 2);
-        Solve();
-        Tap(J - 0.6f, 0.6f);
+        Animate(AniInterfaceControl.GameScene.Africa, 2);
         Wait(2.1f);
         Assert.True(Saw("[audio] pingtu_daxiang"));
         Assert.NotNull(Find("SpoutWater1(Clone)"));

@@ -88,14 +88,14 @@ namespace UnityEngine
             {
                 if (!c.done && Object.Alive(c.owner) && c.owner.gameObject.activeInHierarchy)
                 {
-                    if (frame >= c.wakeFrame && time >= c.wakeTime - 1e-4f && (c.waitFor == null || c.waitFor.done)) Resume(c);
+                    if (frame >= c.wakeFrame && time >= c.wakeTime - 1e-4f) Resume(c);
                 }
                 else coroutines.Remove(c);
             }
-            foreach (Animator a in Live<Animator>()) if (a.enabled) a.Advance(Step);
+            foreach (Animator a in Object.FindObjectsOfType<Animator>()) if (a.enabled) a.Advance(Step);
             Broadcast("LateUpdate");
             Camera cam = Camera.main;
-            foreach (SpriteRenderer r in Live<SpriteRenderer>())
+            foreach (SpriteRenderer r in Object.FindObjectsOfType<SpriteRenderer>())
             {
                 bool seen = cam != null && r.sprite != null && cam.Sees(r.transform.position, r.Size);
                 if (seen == r.isVisible) continue;
@@ -110,14 +110,9 @@ namespace UnityEngine
             if (pendingLevel != null) Load();
         }
 
-        static List<T> Live<T>() where T : Component
-        {
-            return Object.FindObjectsOfType<T>().ToList();
-        }
-
         static void Broadcast(string message)
         {
-            foreach (MonoBehaviour mb in Live<MonoBehaviour>())
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (mb.started && mb.enabled && Object.Alive(mb) && mb.gameObject.activeInHierarchy) Call(mb, message);
             }
@@ -144,7 +139,7 @@ namespace UnityEngine
             Print("[scene] " + name);
             foreach (MonoBehaviour mb in pendingAwakes.ToList()) Call(mb, "Awake");
             pendingAwakes.Clear();
-            foreach (MonoBehaviour mb in Live<MonoBehaviour>()) Call(mb, "OnLevelWasLoaded", scenes.Keys.ToList().IndexOf(name));
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>()) Call(mb, "OnLevelWasLoaded", scenes.Keys.ToList().IndexOf(name));
         }
 
         /// <summary>Prints a line of output.</summary>
@@ -240,7 +235,6 @@ namespace UnityEngine
             WaitForSeconds wait = current as WaitForSeconds;
             c.wakeFrame = frame + 1;
             c.wakeTime = wait != null ? time + wait.seconds : 0;
-            c.waitFor = current as Coroutine;
         }
 
         /// <summary>The script method of that name, most derived first, private and inherited ones too.</summary>

@@ -288,7 +288,6 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal float wakeTime;
         internal int wakeFrame;
-        internal Coroutine waitFor;
         internal bool done;
     }
 

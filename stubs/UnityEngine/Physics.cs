@@ -27,10 +27,9 @@ namespace UnityEngine
             }
         }
 
-        public bool OverlapPoint(Vector2 point)
+        public virtual bool OverlapPoint(Vector2 point)
         {
             Vector2 c = Center, e = Extents;
-            if (this is CircleCollider2D) return (point.x - c.x) * (point.x - c.x) + (point.y - c.y) * (point.y - c.y) <= e.x * e.x;
             return Math.Abs(point.x - c.x) <= e.x && Math.Abs(point.y - c.y) <= e.y;
         }
 
@@ -73,6 +72,13 @@ namespace UnityEngine
         internal override Vector2 Extents
         {
             get { Vector3 s = transform.lossyScale; float r = radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y)); return new Vector2(r, r); }
+        }
+
+        public override bool OverlapPoint(Vector2 point)
+        {
+            Vector2 c = Center;
+            float r = Extents.x;
+            return (point.x - c.x) * (point.x - c.x) + (point.y - c.y) * (point.y - c.y) <= r * r;
         }
 
         internal override void CopyTo(Component copy, Func<object, object> map)
@@ -139,7 +145,7 @@ namespace UnityEngine
         /// <summary>Every layer but 2 (Ignore Raycast).</summary>
         public const int DefaultRaycastLayers = ~(1 << 2);
 
-        static IEnumerable<Collider2D> All(int mask)
+        static List<Collider2D> All(int mask)
         {
             return Object.FindObjectsOfType<Collider2D>().Where(c => c.Usable && (mask & (1 << c.gameObject.layer)) != 0).ToList();
         }
@@ -163,7 +169,7 @@ namespace UnityEngine
         /// <summary>Moves the bodies; a body's solid box stops against solid colliders that have no body.</summary>
         internal static void Step(float dt)
         {
-            List<Collider2D> all = All(-1).ToList();
+            List<Collider2D> all = All(-1);
             List<Collider2D> fixedColliders = all.Where(c => !c.isTrigger && c.rigidbody2D == null).ToList();
             foreach (Rigidbody2D body in all.Select(c => c.gameObject.rigidbody2D).Where(b => b != null).Distinct().ToList())
             {
