@@ -76,12 +76,11 @@ public class AniHandle : SCTouchBase2D
 	
 	override public void OnUpdate()
 	{
-		// The elapsed time is also the lerp factor, so the ease runs for about 0.2 s. At 60 fps
-		// that is about twelve frames, each moving at most 20% of the remaining gap.
+		// The elapsed share of 0.2 s is the lerp factor, so the ease ends on desScale after 0.2 s.
 		if(desTime < 0.2f)
 		{
 			desTime += Time.deltaTime;
-			transform.localScale = Vector3.Lerp(transform.localScale , desScale , desTime);
+			transform.localScale = Vector3.Lerp(transform.localScale , desScale , desTime / 0.2f);
 		}
 
 	}

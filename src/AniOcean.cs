@@ -32,12 +32,11 @@ public class AniOcean : AnimalRunBase
             msCameraBorderW = msCameraBorderH * Camera.main.aspect;
         }
         
-        // The half-width here is widened by half the box width, so targets can reach past the
-        // screen edge. For example, with a half-width of 6.4 and mLeftRight 4, targets range up to
-        // ±8.4.
-        leftBorder = msCameraBorderW + mLeftRight * 0.5f;
-        // Vertically the range shrinks instead. For example, with a half-height of 5 and
-        // mTopBottom 4, targets stay within ±3.
+        // The half-width shrinks by half the box width, so targets stay inside the view. For
+        // example, with a half-width of 6.4 and mLeftRight 4, targets range up to ±4.4.
+        leftBorder = msCameraBorderW - mLeftRight * 0.5f;
+        // Vertically the same. For example, with a half-height of 5 and mTopBottom 4, targets
+        // stay within ±3.
         topBorder = msCameraBorderH - mTopBottom * 0.5f;
         // The first target is the start position, so a new target is picked on the first
         // FixedUpdate.
@@ -89,6 +88,9 @@ public class AniOcean : AnimalRunBase
             }
             else
             {
+                m_fishspeed = Random.Range(40, 75) * 0.01f;
+                FlipTexture(p);
+                // The nested branch may then replace that speed with 0.75 or 0.1.
                 if (Random.value < 0.3f)
                 {
                     float d = Vector3.Distance(transform.position, m_desposition);
@@ -109,10 +111,6 @@ public class AniOcean : AnimalRunBase
                         }
                     }
                 }
-                // This runs after the nested branch, so the speeds set there are always
-                // overwritten by 0.4 to 0.74.
-                m_fishspeed = Random.Range(40, 75) * 0.01f;
-                FlipTexture(p);
             }      
         }
 	}

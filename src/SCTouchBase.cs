@@ -139,7 +139,7 @@ public class SCTouchBase : SCTouchBaseRoot {
     /// Builds the rectangle once from the orthographic camera, inset by d world units per side;
     /// e.g. size 5, aspect 1.5, d 1 gives half-height 4 and half-width 6.5.
     /// </summary>
-    private void getLimitRect(float d = 10)
+    private void getLimitRect(float d = 1)
     {
         if (moveRect.width <= 0)
         {
@@ -162,12 +162,12 @@ public class SCTouchBase : SCTouchBaseRoot {
     }
     protected void ClearNotOutScreen(Rect rect)
     {
-        this.canStayScreen = false;
+        this.canStayScreen = true;
         this.moveRect = rect;
     }
     protected void ClearNotOutScreen(float d)
     {
-        this.canStayScreen = false;
+        this.canStayScreen = true;
         this.getLimitRect(d);
     }
     protected Vector3 FollowPosition(Vector3 T)

@@ -24,8 +24,11 @@ public class Singleton<T> : SCGameBase where T : Singleton<T>
     }
     void OnDestroy()
     {
-        // Destroying any instance clears Single, even if a newer instance had taken over.
-        _single = null;
+        // Only the instance that is Single clears it, so a newer instance stays Single.
+        if (_single == this)
+        {
+            _single = null;
+        }
 
         OnDestroyScript();
     }

@@ -122,7 +122,7 @@ public class AnimalTests : World
         {
             Engine.Frames(1);
             Vector3 p = whale.position;
-            Assert.InRange(p.x, -7.12f, 7.12f);
+            Assert.InRange(p.x, -3.12f, 3.12f);
             Assert.InRange(p.y, -1.84f, 1.84f);
             float step = Mathf.Abs((p - last).magnitude - lastStep) > 0.001f ? (p - last).magnitude : lastStep;
             if (step != lastStep) { speeds++; lastStep = step; }

@@ -145,4 +145,14 @@ public class MenuTests : World
         Wait(1.1f);
         Assert.Equal("Home", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void ANewerLevelControllerStaysSingleWhenTheOlderIsDestroyed()
+    {
+        AniGameLevels older = new GameObject("older").AddComponent<AniGameLevels>();
+        AniGameLevels newer = new GameObject("newer").AddComponent<AniGameLevels>();
+        Object.Destroy(older.gameObject);
+        Engine.Frames(1);
+        Assert.Same(newer, AniGameLevels.Single);
+    }
 }

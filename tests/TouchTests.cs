@@ -100,15 +100,23 @@ public class TouchTests : World
         Assert.True(Saw("onclick button3d"));
     }
 
+    class Keeper : SCTouchBase
+    {
+        public void KeepIn(Rect rect) { ClearNotOutScreen(rect); }
+    }
+
     [Fact]
-    public void PostTouchOverKeepsTheObjectInsideTheViewLessItsMargin()
+    public void PostTouchOverKeepsTheObjectInsideTheViewLessItsMarginOrInsideAGivenRect()
     {
         Scenes.Camera();
-        Camera.main.orthographicSize = 20;
         GameObject g = Scenes.Make("keeper", 30, -30);
-        SCTouchBase keeper = g.AddComponent<SCTouchBase>();
+        Keeper keeper = g.AddComponent<Keeper>();
         keeper.OnPostTouchOver(Vector3.zero);
-        // The view is 26.67 x 20 units each side of the camera, less a margin of 10.
-        Assert.Equal(new Vector3(20 * 4 / 3f - 10, -10, 0), g.transform.position);
+        // The view is 5.12 x 3.84 units each side of the camera, less a margin of 1.
+        Assert.Equal(new Vector3(4.12f, -2.84f, 0), g.transform.position);
+
+        keeper.KeepIn(new Rect(-1, -1, 2, 2));
+        keeper.OnPostTouchOver(Vector3.zero);
+        Assert.Equal(new Vector3(1, -1, 0), g.transform.position);
     }
 }
