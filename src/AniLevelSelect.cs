@@ -30,10 +30,10 @@ public class AniLevelSelect : SCTouchButton2D
 	public override void OnUpdate ()
 	{
 
-		// Same time-as-factor ease as AniHandle, running about 0.2 s after each hover change.
+		// Same ease as AniHandle, ending on desScale about 0.2 s after each hover change.
 		if(mtime <= 0.2f)
 		{
-			transform.localScale = Vector3.Lerp(transform.localScale , desScale , mtime);
+			transform.localScale = Vector3.Lerp(transform.localScale , desScale , mtime / 0.2f);
 
 			mtime += Time.deltaTime;
 		}

@@ -40,7 +40,11 @@ public class AniSceneLoading : MonoBehaviour
 	
 	void OnDestroy()
 	{
-		_single = null;
+		// A newer overlay that is still playing keeps IsLevelLoading true.
+		if(_single == this)
+		{
+			_single = null;
+		}
 		
 		Resources.UnloadUnusedAssets();
 	}

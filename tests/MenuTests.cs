@@ -147,12 +147,18 @@ public class MenuTests : World
     }
 
     [Fact]
-    public void ANewerLevelControllerStaysSingleWhenTheOlderIsDestroyed()
+    public void ANewerControllerOrOverlayStaysCurrentWhenTheOlderIsDestroyed()
     {
         AniGameLevels older = new GameObject("older").AddComponent<AniGameLevels>();
         AniGameLevels newer = new GameObject("newer").AddComponent<AniGameLevels>();
         Object.Destroy(older.gameObject);
         Engine.Frames(1);
         Assert.Same(newer, AniGameLevels.Single);
+
+        AniSceneLoading.get();
+        Wait(0.5f);
+        AniSceneLoading.get();
+        Wait(0.7f);
+        Assert.True(AniInterfaceControl.IsCannotClick());
     }
 }
