@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 and 8: the placed animals' states, effects and the ocean fish.</summary>
+/// <summary>The placed animals' states, effects and the ocean fish.</summary>
 public class AnimalTests : World
 {
     public AnimalTests()

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: the drag game.</summary>
+/// <summary>The drag game.</summary>
 public class DragTests : World
 {
     static readonly AniInterfaceControl.GameScene Forest = AniInterfaceControl.GameScene.Forest;

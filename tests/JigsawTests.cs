@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9-13: open a placed animal's jigsaw, rebuild it, its animation, the word and the buttons.</summary>
+/// <summary>Open a placed animal's jigsaw, rebuild it, its animation, the word and the buttons.</summary>
 public class JigsawTests : World
 {
     const float J = Scenes.JigsawX;

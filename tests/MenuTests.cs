@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-5: start, home, level select, quit and back, through the example's scenes.</summary>
+/// <summary>Start, home, level select, quit and back, through the example's scenes.</summary>
 public class MenuTests : World
 {
     [Fact]

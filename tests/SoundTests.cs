@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 14: one-shots, channels and the background music.</summary>
+/// <summary>One-shots, channels and the background music.</summary>
 public class SoundTests : World
 {
     public SoundTests() { AniSound.OnInitScript(); }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: the 2D and 3D touch roots and buttons.</summary>
+/// <summary>The 2D and 3D touch roots and buttons.</summary>
 public class TouchTests : World
 {
     readonly Sprite up = new Sprite("up", 1, 1), pressed = new Sprite("pressed", 1, 1);
