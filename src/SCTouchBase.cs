@@ -146,10 +146,9 @@ public class SCTouchBase : SCTouchBaseRoot {
 
             float x = Camera.main.transform.position.x;
             float y = Camera.main.transform.position.y;
-            float w = Camera.main.orthographicSize - d;
-            // Named h but is the half-width, since orthographicSize is the half-height.
-            float h = Camera.main.orthographicSize * Camera.main.aspect - d;
-            moveRect = new Rect(x - h, y - w, h + h, w + w);
+            float halfHeight = Camera.main.orthographicSize - d;
+            float halfWidth = Camera.main.orthographicSize * Camera.main.aspect - d;
+            moveRect = new Rect(x - halfWidth, y - halfHeight, halfWidth + halfWidth, halfHeight + halfHeight);
         }
     }
     protected void ClearDragOutState()
