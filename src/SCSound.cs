@@ -11,11 +11,11 @@ public class SCSound  {
 	/// " 播放一段声音" 
 	/// </summary>
 	/// <param name="file">File.</param>
-	/// <param name="_bool">If set to <c>true</c> _bool.</param>
-    public void Play(string file,bool _bool = false)
+	/// <param name="persistent">If set to <c>true</c>, the sound gets its own source that survives scene loads.</param>
+    public void Play(string file,bool persistent = false)
     {
         //音乐管理
-        PlaySound(file, _bool);
+        PlaySound(file, persistent);
     }
 	/// <summary>
 	/// " 伴随着一个物体一起播放" 
@@ -97,21 +97,21 @@ public class SCSound  {
 	/// " 获得某一个声道的音量大小" 
 	/// </summary>
 	/// <returns>The channel volume.</returns>
-	/// <param name="x">The x coordinate.</param>
-	public static float GetChannelVolume(int x)
+	/// <param name="channel">Channel.</param>
+	public static float GetChannelVolume(int channel)
 	{
 		// Out-of-range channel numbers are clamped to the last channel by getChannelAudio, so this
 		// never indexes outside the array.
-		return Single.getChannelAudio(x).volume;
+		return Single.getChannelAudio(channel).volume;
 	}
 	/// <summary>
 	/// " 设置某一个声道的音量大小" 
 	/// </summary>
-	/// <param name="x">The x coordinate.</param>
+	/// <param name="channel">Channel.</param>
 	/// <param name="volume">Volume.</param>
-	public static void SetChannelVolume(int x,float volume)
+	public static void SetChannelVolume(int channel,float volume)
 	{
-		Single.getChannelAudio(x).volume = volume;
+		Single.getChannelAudio(channel).volume = volume;
 	}
 
 
@@ -191,16 +191,16 @@ public class SCSound  {
 
 
 	/// <summary>
-	/// With _bool false the clip plays at the world origin through PlayClipAtPoint; with true it
+	/// With persistent false the clip plays at the world origin through PlayClipAtPoint; with true it
 	/// gets its own source that survives scene loads and is destroyed one second after the clip
 	/// ends. Returns the clip length, or 0 when not played.
 	/// </summary>
-	private float PlaySound(string file,bool _bool = true)
+	private float PlaySound(string file,bool persistent = true)
     {
 		AudioClip clip = getSoundClip(file);
 		if(clip != null)
 		{
-			if(!_bool)
+			if(!persistent)
 			{
 				AudioSource.PlayClipAtPoint(clip,Vector3.zero);
 				return 0;
@@ -248,7 +248,7 @@ public class SCSound  {
 	/// Stops whatever the channel was playing, then loops the new clip on it. An unknown file
 	/// leaves the channel as it was.
 	/// </summary>
-	private float PlaySound(string file,int d)
+	private float PlaySound(string file,int channel)
 	{
         AudioClip clip = getSoundClip(file);
 		if (clip != null)
@@ -256,8 +256,8 @@ public class SCSound  {
 			
 			// A negative or too-large channel here stops channel 15 (via clamping) but
 			// CheckChannelState then refuses to play, so the call only silences the last channel.
-			StopSound(d);
-			CheckChannelState(clip,d,true);
+			StopSound(channel);
+			CheckChannelState(clip,channel,true);
 			return 0;
 			
 		}
@@ -269,30 +269,30 @@ public class SCSound  {
 
 
 
-	private float PlaySound(int x)
+	private float PlaySound(int channel)
 	{
-		getChannelAudio (x).Play ();
+		getChannelAudio (channel).Play ();
 		return 0;
 		
 	}
-	private float StopSound(int x)
+	private float StopSound(int channel)
 	{
-		getChannelAudio (x).Stop ();
+		getChannelAudio (channel).Stop ();
 		return 0;
 		
 	}
-	private void PauseSound(int x)
+	private void PauseSound(int channel)
 	{
-		getChannelAudio (x).Pause ();
+		getChannelAudio (channel).Pause ();
 
 	}
 	/// <summary>
 	/// Resume restarts through Play, so a channel that was stopped rather than paused also starts
 	/// again from the beginning.
 	/// </summary>
-	private void ResumeSound(int x)
+	private void ResumeSound(int channel)
 	{
-		PlaySound (x);
+		PlaySound (channel);
 	}
 
 	/// <summary>
@@ -300,18 +300,18 @@ public class SCSound  {
 	/// not marked DontDestroyOnLoad, so a scene change destroys them and the entry then reads as
 	/// null and is recreated.
 	/// </summary>
-	private AudioSource getChannelAudio(int x)
+	private AudioSource getChannelAudio(int channel)
 	{
 
-		if (x < 0 || x >= maxChannel) {
-			x = maxChannel - 1;
+		if (channel < 0 || channel >= maxChannel) {
+			channel = maxChannel - 1;
 		}
 		
-		if (channelList[x] == null) {
-			channelList[x] = NewSoundObject();
+		if (channelList[channel] == null) {
+			channelList[channel] = NewSoundObject();
 
 		}
-		return channelList[x].audio;
+		return channelList[channel].audio;
 
 	}
 	private static int getChannelLength(){
@@ -322,13 +322,13 @@ public class SCSound  {
 	/// <summary>
 	/// Unlike getChannelAudio, out-of-range channels are ignored here instead of clamped.
 	/// </summary>
-	private void CheckChannelState(AudioClip clip,int x , bool loop = true)
+	private void CheckChannelState(AudioClip clip,int channel , bool loop = true)
 	{
-		if (x < 0 || x >= maxChannel) {
+		if (channel < 0 || channel >= maxChannel) {
 			return;
 		}
 		
-		AudioSource s = getChannelAudio (x);
+		AudioSource s = getChannelAudio (channel);
 		s.clip = clip;
 		s.loop = loop;
 		s.Play ();
