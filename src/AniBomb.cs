@@ -84,8 +84,8 @@ public class AniBomb : MonoBehaviour
 
         // Only pieces within radius 5 of the centre are pushed, each directly away from the
         // centre.
-        Collider2D[] eme = Physics2D.OverlapCircleAll(transform.position, bombR, 1 << layerId);
-        foreach (Collider2D c in eme)
+        Collider2D[] pieces = Physics2D.OverlapCircleAll(transform.position, bombR, 1 << layerId);
+        foreach (Collider2D c in pieces)
         {
             Rigidbody2D rb = c.rigidbody2D;
             Vector3 deltapos = rb.transform.position - transform.position;
@@ -115,8 +115,7 @@ public class AniBomb : MonoBehaviour
             if (Debug.isDebugBuild)
                 Debug.Log("ok, the PinTu is complete");
 
-            string tag_dashed = "dashed";
-            GameObject gdashed = GameObject.FindWithTag(tag_dashed);
+            GameObject gdashed = GameObject.FindWithTag(m_Dashed);
             if (gdashed != null)
             {
                 // Hides the dashed outline once the picture is complete.

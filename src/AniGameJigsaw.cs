@@ -156,12 +156,8 @@ public class AniGameJigsaw : Singleton<AniGameJigsaw>
     //here, adjust jigsawscene
     private void AdjustCameraFromEnter()
     {
-        GameObject myobj = null;
-        if (myobj == null)
-        {
-            // Requires an object tagged "jigsaw"; without one, the next lines fail.
-            myobj = GameObject.FindWithTag("jigsaw");
-        }
+        // Requires an object tagged "jigsaw"; without one, the next lines fail.
+        GameObject myobj = GameObject.FindWithTag("jigsaw");
         Camera c = Camera.main;
         c.transform.parent = myobj.transform;
         Vector3 pos = c.transform.localPosition;

@@ -102,7 +102,7 @@ public class AniLevelSelect : SCTouchButton2D
 	{
 		GameObject g = GameObject.Find("Ad/UIRoot/PanelAd");
 
-		if((bool)g)
+		if(g)
 		{
 			return true;
 		}

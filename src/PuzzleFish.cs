@@ -284,7 +284,7 @@ public class PuzzleFish : Puzzle1 {
 	
 	
 	Vector3 GetGroupMovement () {
-		Collider2D[] cols = Physics2D.OverlapCircleAll (position, myGroup.keepDistance, 1 << (int)myGroup.mask);
+		Collider2D[] cols = Physics2D.OverlapCircleAll (position, myGroup.keepDistance, 1 << myGroup.mask);
 		Vector3 moveDir;
 		
 		Vector3 retVec = Vector3.zero;
@@ -328,7 +328,7 @@ public class PuzzleFish : Puzzle1 {
 		transform.Translate (Vector3.forward * tgtSpeed * Time.deltaTime);
 		transform.Rotate (Vector3.up * tgtRotate * Time.deltaTime);
 		currentSpeed = tgtSpeed;
-		myMovement = direction * tgtSpeed;;
+		myMovement = direction * tgtSpeed;
 
 	}
 
