@@ -8,7 +8,7 @@ public class AniCatchTatter : SCTouchBase2D
 {
     //here, set depth
     private static float lastDepth = -0.0008f;
-    private const float depty = 0.0008f;
+    private const float depthStep = 0.0008f;
 
     private Transform destination;
     private AniBomb bombScript;
@@ -39,7 +39,7 @@ public class AniCatchTatter : SCTouchBase2D
         transform.localEulerAngles = Vector3.zero;
         transform.localScale = Vector3.one * 1.2f;
         // This is lowered on every touch and never reset, even across puzzles.
-        lastDepth -= depty;
+        lastDepth -= depthStep;
         return true;
     }
     

@@ -12,22 +12,22 @@ public class AnimalRunBase : SCTouchBase2D {
 		
 		// The number comes from the 4th and 5th characters of the root name: "abc12x" gives 12,
 		// "abc7x" gives 7, and a non-digit gives -1. The name needs at least 5 characters.
-		int nu1 = name[3];
-		int nu2 = name[4];
+		int first = name[3];
+		int second = name[4];
 		
-		int zb = -1;
-		if (nu1 >= '0' && nu1 <= '9') {
-			if (nu2 >= '0' && nu2 <= '9') {
-				zb = 10 * (nu1 - '0') + (nu2 - '0');
+		int id = -1;
+		if (first >= '0' && first <= '9') {
+			if (second >= '0' && second <= '9') {
+				id = 10 * (first - '0') + (second - '0');
 			}
 			else
 			{
-				zb = nu1 - '0';
+				id = first - '0';
 			}
 		}
 		
-		AniInterfaceControl.getSingleton.OnClickAnimalsToJigsaw (zb);
-		Debug.Log (name + " " + zb);
+		AniInterfaceControl.getSingleton.OnClickAnimalsToJigsaw (id);
+		Debug.Log (name + " " + id);
 		return true;
 	}
 

@@ -203,11 +203,11 @@ public class SCTouchBaseRoot : SCGameBase{
     //this call is very danger ,can use just 3D ,NOT 2D
     private static bool JudgeRayHitGloal (Vector3 P)
 	{
-		Ray Ret=Camera.main.ScreenPointToRay(P);
+		Ray ray=Camera.main.ScreenPointToRay(P);
 		RaycastHit hitinfo;
 		// Only the first collider within 1000 units is checked; a hit without this component
 		// cancels the press.
-		if(Physics.Raycast(Ret,out hitinfo,1000))
+		if(Physics.Raycast(ray,out hitinfo,1000))
 		{
             SCTouchBaseRoot t = hitinfo.transform.gameObject.GetComponent<SCTouchBaseRoot>();
             if(t == null)
